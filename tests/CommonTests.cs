@@ -3,6 +3,9 @@ using System.IO;
 using LORSANIA.ZALREREN.Common;
 using Xunit;
 
+// Connect and ExcuteProcess start programs through PATH, which ConnectIsFalseWithoutNetExe changes.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // net.exe and dbbackup are the stand-ins in stubs/, on PATH by the README's test command.

@@ -3,9 +3,6 @@ using System.IO;
 using BackupFileConfig;
 using Xunit;
 
-// Connect and ExcuteProcess start programs through PATH, which one test changes.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     public class ConfigLoaderTests
