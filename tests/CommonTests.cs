@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using LORSANIA.ZALREREN.Common;
 using Xunit;
 
@@ -39,10 +40,21 @@ namespace Tests
         [Fact]
         public void ExecuteCommandDumpsTheDatabaseIntoTheFolder()
         {
-            string folder = Directory.CreateTempSubdirectory().FullName;
+            // The space in the folder's name must reach the tool as part of one argument.
+            string folder = Directory.CreateTempSubdirectory("backup dir ").FullName;
             ExcuteProcess.ExecuteCommand("dbbackup", "", "backup", "Backup1", "127.0.0.1", folder);
             string dump = File.ReadAllText(Path.Combine(folder, "backup.sql"));
             Assert.Contains("COPY public.job (name) FROM stdin;\nfiles\ndatabase\nsettings", dump);
+        }
+
+        [Fact]
+        public void ExecuteCommandReturnsWhenTheToolWritesMoreThanThePipeHolds()
+        {
+            string tool = Path.Combine(Directory.CreateTempSubdirectory().FullName, "tool");
+            File.WriteAllText(tool, "#!/bin/sh\nhead -c 1000000 /dev/zero\n");
+            File.SetUnixFileMode(tool, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+            Task run = Task.Run(() => ExcuteProcess.ExecuteCommand(tool, "", "backup", "Backup1", "127.0.0.1", "/tmp"));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(30)));
         }
     }
 }

@@ -44,7 +44,7 @@ namespace BackupFileConfig
 
          public string getName(string path)
          {
-             return path.Substring(0, path.LastIndexOf("\\"));
+             return path.Substring(0, Math.Max(0, path.LastIndexOf("\\")));
          }
 
 

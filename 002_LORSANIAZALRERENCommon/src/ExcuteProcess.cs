@@ -13,20 +13,20 @@ namespace LORSANIA.ZALREREN.Common
         /// </summary>
         public static void ExecuteCommand(string fileName,string command,string dbName,string dbPwd,string serverName,string backupPath)
         {
-            Process p1 = new Process();
-            // The tool gets space-separated arguments in this fixed order: database name,
+            using Process p1 = new Process();
+            // The tool gets one argument each, null as empty, in this fixed order: database name,
             // password, server, backup folder.
-            ProcessStartInfo p = new ProcessStartInfo(fileName, dbName + " " + dbPwd + " " + serverName + " " + backupPath);
+            ProcessStartInfo p = new ProcessStartInfo(fileName, new[] { dbName ?? "", dbPwd ?? "", serverName ?? "", backupPath ?? "" });
              
             p.CreateNoWindow = true;
             p.UseShellExecute = false;
             p.RedirectStandardOutput = true;
             p1.StartInfo = p;
             p1.Start();          
+            string output = p1.StandardOutput.ReadToEnd();    //获取命令行输出的信息
+           
             // Blocks with no timeout until the backup tool exits.
             p1.WaitForExit();
-           
-            string output = p1.StandardOutput.ReadToEnd();    //获取命令行输出的信息
             
         }
      
