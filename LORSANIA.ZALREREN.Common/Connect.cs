@@ -43,7 +43,7 @@ namespace LORSANIA.ZALREREN.Common
                 }
                 proc.StandardError.Close();
             }
-            catch (Exception objException)
+            catch (Exception)
             {
                
                 // Any exception, such as net.exe failing to start, is reported as false.

@@ -23,7 +23,7 @@ namespace LORSANIA.ZALREREN.Common
             p.RedirectStandardOutput = true;
             p1.StartInfo = p;
             p1.Start();          
-            string output = p1.StandardOutput.ReadToEnd();    //获取命令行输出的信息
+            p1.StandardOutput.ReadToEnd();    //获取命令行输出的信息
            
             // Blocks with no timeout until the backup tool exits.
             p1.WaitForExit();
